@@ -63,6 +63,8 @@ public class CustomAdIntegrate : MonoBehaviour
 
         if (www.error == null)
         {
+            try
+            {
             string xml = www.text;
 
             XmlDocument xmlDoc = new XmlDocument();
@@ -90,6 +92,8 @@ public class CustomAdIntegrate : MonoBehaviour
                     CONTROLLER.InGameFullAdBannerURL = bannerNode.SelectSingleNode("imgurl").InnerText;
                 }
             }
+            }
+            catch (System.Exception) { }
         }
 
         www.Dispose();
@@ -121,6 +125,7 @@ public class CustomAdIntegrate : MonoBehaviour
                     }
                 }
             }
+            www.Dispose();
         }
     }
 
