@@ -104,7 +104,7 @@ public class CustomAdIntegrate : MonoBehaviour
 
     public IEnumerator LoadFullAdBanner()
     {
-        Texture2D ProfilePic2D = new Texture2D(4, 4, TextureFormat.ARGB32, false);
+        Texture2D bannerTexture = new Texture2D(4, 4, TextureFormat.ARGB32, false);
 
         if (CONTROLLER.InGameFullAdBannerURL != string.Empty)
         {
@@ -115,13 +115,13 @@ public class CustomAdIntegrate : MonoBehaviour
             {
                 if (www.error == null || www.error == string.Empty)
                 {
-                    www.LoadImageIntoTexture(ProfilePic2D);
+                    www.LoadImageIntoTexture(bannerTexture);
 
                     if (imgGO != null)
                     {
                         imageLoaded = true;
                         CONTROLLER.adImageDownloaded = true;
-                        imgGO.renderer.material.mainTexture = ProfilePic2D;
+                        imgGO.renderer.material.mainTexture = bannerTexture;
                     }
                 }
             }
