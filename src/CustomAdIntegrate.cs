@@ -97,7 +97,6 @@ public class CustomAdIntegrate : MonoBehaviour
         }
 
         www.Dispose();
-        www = null;
 
         StartCoroutine(LoadFullAdBanner());
     }
