@@ -65,33 +65,33 @@ public class CustomAdIntegrate : MonoBehaviour
         {
             try
             {
-            string xml = www.text;
+                string xml = www.text;
 
-            XmlDocument xmlDoc = new XmlDocument();
-            xmlDoc.XmlResolver = null;
-            xmlDoc.LoadXml(xml);
+                XmlDocument xmlDoc = new XmlDocument();
+                xmlDoc.XmlResolver = null;
+                xmlDoc.LoadXml(xml);
 
-            Debug.Log(xml);
+                Debug.Log(xml);
 
-            XmlNode customAdNode = xmlDoc.SelectSingleNode("ingamecustomfullad");
+                XmlNode customAdNode = xmlDoc.SelectSingleNode("ingamecustomfullad");
 
-            int status = int.Parse(customAdNode.SelectSingleNode("status").InnerText);
+                int status = int.Parse(customAdNode.SelectSingleNode("status").InnerText);
 
-            if (status == 1)
-            {
-                CONTROLLER.adInterval = int.Parse(customAdNode.SelectSingleNode("ballcount").InnerText);
-                CONTROLLER.superOverAdInterval = int.Parse(customAdNode.SelectSingleNode("superover").InnerText);
-
-                XmlNode bannerNode = customAdNode.SelectSingleNode("adbanner");
-
-                CONTROLLER.ServerAdType = int.Parse(bannerNode.Attributes["adtype"].Value);
-
-                if (CONTROLLER.ServerAdType == 1)
+                if (status == 1)
                 {
-                    CONTROLLER.InGameFullAdLinkURL = bannerNode.SelectSingleNode("imglink").InnerText;
-                    CONTROLLER.InGameFullAdBannerURL = bannerNode.SelectSingleNode("imgurl").InnerText;
+                    CONTROLLER.adInterval = int.Parse(customAdNode.SelectSingleNode("ballcount").InnerText);
+                    CONTROLLER.superOverAdInterval = int.Parse(customAdNode.SelectSingleNode("superover").InnerText);
+
+                    XmlNode bannerNode = customAdNode.SelectSingleNode("adbanner");
+
+                    CONTROLLER.ServerAdType = int.Parse(bannerNode.Attributes["adtype"].Value);
+
+                    if (CONTROLLER.ServerAdType == 1)
+                    {
+                        CONTROLLER.InGameFullAdLinkURL = bannerNode.SelectSingleNode("imglink").InnerText;
+                        CONTROLLER.InGameFullAdBannerURL = bannerNode.SelectSingleNode("imgurl").InnerText;
+                    }
                 }
-            }
             }
             catch (System.Exception) { }
         }
